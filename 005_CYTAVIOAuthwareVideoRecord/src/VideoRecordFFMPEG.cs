@@ -53,6 +53,8 @@ namespace CYTAVIO.Authware.VideoRecord
         private readonly List<string> _audioFiles = new List<string>();
         private Process _processVideo;
         private Process _processAudio;
+        private Thread _videoThread;
+        private Thread _audioThread;
         private VideoRecordFfmpeg.RecordStates _recordstate = VideoRecordFfmpeg.RecordStates.Stoped;
         /// <summary>
         /// 录制状态变化.
@@ -153,10 +155,10 @@ namespace CYTAVIO.Authware.VideoRecord
             // The flag is cleared first. Otherwise an error left from the last segment would make
             // both new encoders quit at once.
             _errorStop = false;
-            Thread videoThread = new Thread(InternalBeginRecordVideo);
-            Thread audioThread = new Thread(InternalBeginRecordAudio);
-            audioThread.Start();
-            videoThread.Start();
+            _videoThread = new Thread(InternalBeginRecordVideo);
+            _audioThread = new Thread(InternalBeginRecordAudio);
+            _audioThread.Start();
+            _videoThread.Start();
         }
 
         private void InternalBeginRecordVideo()
@@ -400,7 +402,14 @@ namespace CYTAVIO.Authware.VideoRecord
         {
          
             // The order matters. Video and audio are each joined and their segments deleted, then
-            // the two results are muxed. Call this only after both recording threads have exited.
+            // the two results are muxed. The recording threads are waited for first, so a segment
+            // that EndRecord has just stopped is complete; window messages are handled meanwhile,
+            // because the state-change handlers may Invoke onto this thread.
+            while ((_videoThread != null && _videoThread.IsAlive) || (_audioThread != null && _audioThread.IsAlive))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
             string intemeditaFileName = ConcatVideo();
             string intemeditaAudioFileName = ConcatAudio();
             FileName = ConcatVideoAndAudio(intemeditaFileName, intemeditaAudioFileName);
@@ -591,7 +600,13 @@ namespace CYTAVIO.Authware.VideoRecord
             /// </summary>
             Stoped,
             Running,
-            Paused
+            Paused,
+            // The same states under the names the forms and the controller use.
+            Normal = Stoped,
+            Start = Running,
+            Recording = Running,
+            Pause = Paused,
+            RecordingPause = Paused
         }
 
         /// <summary>
