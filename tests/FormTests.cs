@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -106,20 +107,25 @@ namespace CYTAVIO.Authware.Tests
             FrmClassRecord form = controller.Form;
             var recorder = controller.VideoRecorder;
 
-            DialogResult result = Ui.ShowDialog(form, async () =>
+            using (var alerts = new Answerer<FrmAlert>(alert => Ui.Click(alert, "PBOK")))
             {
-                Ui.Click(form, "PBVideoDesktopStart");
-                await Ui.Until(() => recorder.RecordState == RecordStates.Running);
-                await Task.Delay(1500);
-                Ui.Click(form, "PBVideoDesktopPause");
-                await Ui.Until(() => recorder.RecordState == RecordStates.Paused);
-                Ui.Click(form, "PBVideoDesktopPause");
-                await Ui.Until(() => recorder.RecordState == RecordStates.Running);
-                await Task.Delay(1500);
-                Ui.Click(form, "PBVideoDesktopStop");
-            });
+                DialogResult result = Ui.ShowDialog(form, async () =>
+                {
+                    Ui.Click(form, "PBVideoDesktopStart");
+                    await Ui.Until(() => recorder.RecordState == RecordStates.Running);
+                    await Task.Delay(1500);
+                    Ui.Click(form, "PBVideoDesktopPause");
+                    await Ui.Until(() => recorder.RecordState == RecordStates.Paused);
+                    await Task.Delay(1000);
+                    Ui.Click(form, "PBVideoDesktopPause");
+                    await Ui.Until(() => recorder.RecordState == RecordStates.Running);
+                    await Task.Delay(1500);
+                    Ui.Click(form, "PBVideoDesktopStop");
+                });
 
-            Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Empty(alerts.Notices);
+            }
             string file = Path.Combine(_saveDir, "Lesson 1 AB.avi");
             Assert.Equal(new[] { file }, Directory.GetFiles(_saveDir));
             Assert.Equal(file, controller.Model.RecordVideoFilePath.Replace('\\', '/').Replace("//", "/"));
@@ -142,10 +148,17 @@ namespace CYTAVIO.Authware.Tests
             ControllerClassRecord controller = NewRecording("Microphone", null);
             var recorder = controller.VideoRecorder;
 
-            Assert.True(controller.BeginRecordClass());
-            Ui.PumpUntil(() => recorder.RecordState == RecordStates.Running);
-            recorder.EndRecord();
-            recorder.ConcatFile();
+            using (var alerts = new Answerer<FrmAlert>(alert => Ui.Click(alert, "PBOK")))
+            {
+                Assert.True(controller.BeginRecordClass());
+                Ui.PumpUntil(() => recorder.RecordState == RecordStates.Running);
+                var recording = Stopwatch.StartNew();
+                Ui.PumpUntil(() => recording.ElapsedMilliseconds > 1000);
+                recorder.EndRecord();
+                recorder.ConcatFile();
+                Assert.Empty(alerts.Notices);
+            }
+            File.Delete(recorder.FileName);
             controller.Form.Dispose();
             return recorder.AudioDevice;
         }
@@ -176,19 +189,23 @@ namespace CYTAVIO.Authware.Tests
             FrmClassRecord form = controller.Form;
             var recorder = controller.VideoRecorder;
 
-            DialogResult result = Ui.ShowDialog(form, async () =>
+            using (var alerts = new Answerer<FrmAlert>(alert => Ui.Click(alert, "PBOK")))
             {
-                // The X window takes keys once it is on the screen.
-                await Task.Delay(500);
-                Ui.PressKey(form, "F8");
-                await Ui.Until(() => recorder.RecordState == RecordStates.Running);
-                await Task.Delay(1000);
-                Ui.PressKey(form, "F9");
-                await Ui.Until(() => recorder.RecordState == RecordStates.Paused);
-                Ui.PressKey(form, "F10");
-            });
+                DialogResult result = Ui.ShowDialog(form, async () =>
+                {
+                    // The X window takes keys once it is on the screen.
+                    await Task.Delay(500);
+                    Ui.PressKey(form, "F8");
+                    await Ui.Until(() => recorder.RecordState == RecordStates.Running);
+                    await Task.Delay(1000);
+                    Ui.PressKey(form, "F9");
+                    await Ui.Until(() => recorder.RecordState == RecordStates.Paused);
+                    Ui.PressKey(form, "F10");
+                });
 
-            Assert.Equal(DialogResult.OK, result);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Empty(alerts.Notices);
+            }
             Assert.True(File.Exists(Path.Combine(_saveDir, "Hot keys.avi")));
             var catalogue = new BusinessRule.LocalVideo();
             catalogue.DeleteVideoItem(catalogue.GetVideoList().Single(v => v.VideoPath == controller.Model.RecordVideoFilePath).VideoID);

@@ -64,6 +64,8 @@ namespace CYTAVIO.Authware.Tests
             Thread.Sleep(2000);
             recorder.EndRecord();
             WaitFor(() => recorder.RecordState == RecordStates.Paused);
+            // A pause as long as a user's lets both encoders finish the segment.
+            Thread.Sleep(1000);
         }
 
         [Fact]

@@ -47,6 +47,7 @@ namespace CYTAVIO.Authware
             ClientSize = new Size(220, 160);
             Controls.Add(lblCount);
             Controls.Add(lblNotice);
+            Padding = new Padding(1);
             Font = new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
             ForeColor = Color.FromArgb(51, 51, 51);
             Name = "FrmCountDown";

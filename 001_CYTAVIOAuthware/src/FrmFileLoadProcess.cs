@@ -22,6 +22,7 @@ namespace CYTAVIO.Authware
             lblMessage = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
             ClientSize = new Size(300, 80);
             Controls.Add(lblMessage);
+            Padding = new Padding(1);
             Font = new Font("宋体", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
             ForeColor = Color.FromArgb(51, 51, 51);
             Name = "FrmFileLoadProcess";
