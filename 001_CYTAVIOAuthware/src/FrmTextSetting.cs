@@ -36,11 +36,11 @@ namespace CYTAVIO.Authware
             }
             PBOK.Click += (o, e) =>
             {
-                TextMessage = new TextMessage();
                 for (int i = 0; i < TextMessage.Count; i++)
                 {
-                    TextMessage[i] = new TextMessageItem { Name = tbNames[i].Text.Trim(), Content = tbContents[i].Text.Trim() };
+                    saved[i] = new TextMessageItem { Name = tbNames[i].Text.Trim(), Content = tbContents[i].Text.Trim() };
                 }
+                TextMessage = saved;
                 DialogResult = DialogResult.OK;
             };
             PBCancel.Click += (o, e) => DialogResult = DialogResult.Cancel;
