@@ -100,6 +100,22 @@ namespace CYTAVIO.Authware.Tests
         }
 
         [Fact]
+        public void VideoSizeButtonsWorkWithoutCamera()
+        {
+            FrmClassRecord form = NewRecording("No camera", null).Form;
+            Ui.ShowDialog(form, async () =>
+            {
+                Ui.Click(form, "PbVideoBig");
+                Assert.Equal(new System.Drawing.Size(648, 513), form.Size);
+                Assert.True(Ui.Field<Control>(form, "PbVideoSmall").Visible);
+                Ui.Click(form, "PbVideoSmall");
+                Assert.Equal(new System.Drawing.Size(308, 233), form.Size);
+                form.Close();
+                await Task.Yield();
+            });
+        }
+
+        [Fact]
         public void RecordingIsSavedUnderLessonNameAndCatalogued()
         {
             const string className = "Lesson <1>: \"A/B\"?";

@@ -140,9 +140,13 @@ namespace CYTAVIO.Authware.VideoRecord
 
         public void ResizeVideo()
         {
-            // Needs a running preview, because capWin, cr and or are set only by VideoPreview.
-            // Only the area size is read fresh here; or keeps the value stored when the preview
-            // started.
+            // capWin, cr and or are set only by VideoPreview: with no preview running there is no
+            // video window to place. Only the area size is read fresh here; or keeps the value
+            // stored when the preview started.
+            if (capWin == null)
+            {
+                return;
+            }
             int x, y,ox,oy;
 
             //显示窗口的尺寸
