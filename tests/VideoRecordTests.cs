@@ -111,6 +111,43 @@ namespace CYTAVIO.Authware.Tests
         }
 
         [Fact]
+        public void MissingEncoderStopsWithError()
+        {
+            string encoder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "res", "ffmpeg.exe");
+            var recorder = new VideoRecordFfmpeg { SavePath = _dir, AudioDevice = Microphone };
+            var errors = new List<string>();
+            recorder.RecordError += errors.Add;
+            File.Move(encoder, encoder + ".away");
+            try
+            {
+                recorder.BeginRecord();
+                WaitFor(() => errors.Count > 0, 5);
+                Thread.Sleep(1500);
+            }
+            finally
+            {
+                File.Move(encoder + ".away", encoder);
+            }
+
+            Assert.Equal(RecordStates.Stoped, recorder.RecordState);
+            Assert.Equal(0, recorder.RecordTime);
+        }
+
+        [Fact]
+        public void FailedJoinKeepsTheSegments()
+        {
+            var recorder = new VideoRecordFfmpeg { SavePath = _dir, AudioDevice = Microphone };
+            RecordSegment(recorder);
+            // The video segment (the avi one) is cut short, so mencoder fails to join it.
+            string video = Directory.GetFiles(_dir).Single(f => File.ReadAllText(f).StartsWith("RIFF"));
+            File.WriteAllBytes(video, File.ReadAllBytes(video).Take(300).ToArray());
+
+            recorder.ConcatFile();
+
+            Assert.True(File.Exists(video));
+        }
+
+        [Fact]
         public void DeviceListFromFfmpeg()
         {
             var devices = new VideoRecordFfmpeg().GetDeviceList().Select(d => d.DeviceType + ":" + d.DeviceName);

@@ -17,7 +17,7 @@ namespace CYTAVIO.Authware.VideoRecord
     public delegate void RecordErrorHandler(string errorMessage);
     /// <summary>
     /// Each BeginRecord/EndRecord pair adds one video segment and one audio segment. ConcatFile
-    /// joins them into one avi file and deletes the segments.
+    /// joins them into one avi file and deletes the segments; a join that fails keeps them.
     /// </summary>
     public class VideoRecordFfmpeg
     {
@@ -119,7 +119,8 @@ namespace CYTAVIO.Authware.VideoRecord
         /// <param name="arguments">进程参数.</param>
         /// <param name="readOutput">读取进程输出.</param>
         /// <param name="isReadOutput">是否读取输出.</param>
-        private void StartProcess(string executePath, string arguments, Action<StreamReader> readOutput, bool isReadOutput)
+        /// <returns>进程是否成功结束(退出码为0).</returns>
+        private bool StartProcess(string executePath, string arguments, Action<StreamReader> readOutput, bool isReadOutput)
         {
             Process process = new Process
             {
@@ -133,6 +134,7 @@ namespace CYTAVIO.Authware.VideoRecord
                     CreateNoWindow = true
                 }
             };
+            bool succeeded = false;
             if (process.Start())
             {
                 if (isReadOutput && readOutput != null)
@@ -142,8 +144,10 @@ namespace CYTAVIO.Authware.VideoRecord
                     readOutput(process.StandardError);
                 }
                 process.WaitForExit();
+                succeeded = process.ExitCode == 0;
             }
             process.Close();
+            return succeeded;
         }
 
 
@@ -262,12 +266,21 @@ namespace CYTAVIO.Authware.VideoRecord
                 // The timer is stopped on every exit path that gets past Start, so paused time is
                 // not counted.
                 _watch.Stop();
+                _processVideo.Close();
                 _processVideo = null;
             }
             catch (Exception ex)
             {
+                // The encoder could not start, or a write to it failed: this ends the recording
+                // like any other encoder error, and the timer stops.
                 _errorStop = true;
                 Console.WriteLine(ex.ToString());
+                _watch.Stop();
+                RecordState = RecordStates.Stoped;
+                if (RecordError != null)
+                {
+                    RecordError(ex.Message);
+                }
             }
         }
         /// <summary>
@@ -339,6 +352,7 @@ namespace CYTAVIO.Authware.VideoRecord
                         }
                     }
                 }
+                _processAudio.Close();
                 _processAudio = null;
             }
             catch (Exception ex)
@@ -429,9 +443,14 @@ namespace CYTAVIO.Authware.VideoRecord
             var fileName = SavePath + "\\"+GetNewRandFileName(".avi");
             var intputFiles = string.Empty;
             _videoFiles.ForEach(x => intputFiles += ("\"" + x + "\" "));
-            StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\mencoder.exe", 
+            // After a failed join the segments are forgotten instead of deleted, so they stay in
+            // SavePath and the recording is not lost.
+            if (!StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\mencoder.exe", 
                 string.Format(Concatvideoargs, fileName, intputFiles), null, 
-                false);
+                false))
+            {
+                _videoFiles.Clear();
+            }
             // Segments that cannot be deleted are added to Utility.UsedFileList instead of
             // stopping the join.
             _videoFiles.ForEach(filename =>
@@ -466,15 +485,19 @@ namespace CYTAVIO.Authware.VideoRecord
                 intputFiles += pluschar + ("\""+ x + "\"");
                 pluschar = "+";
             });
-            // isReadOutput is false here, so the reader delegate is never called.
-            StartProcess(Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\cmd.exe",
+            // isReadOutput is false here, so the reader delegate is never called. After a failed
+            // join the segments are kept, as in ConcatVideo.
+            if (!StartProcess(Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\cmd.exe",
                 string.Format(Concataudio, intputFiles, fileName), reader =>
                 {
                     while (!reader.EndOfStream)
                     {
                         Console.Write(reader.ReadLine());
                     }
-                }, false);
+                }, false))
+            {
+                _audioFiles.Clear();
+            }
             _audioFiles.ForEach(filename =>
             {
                 try
@@ -500,14 +523,18 @@ namespace CYTAVIO.Authware.VideoRecord
         private string ConcatVideoAndAudio(string videoFileName, string audioFileName)
         {
             var fileName = SavePath + "\\"+GetNewRandFileName(".avi");
-            StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\ffmpeg.exe",
+            // If ffmpeg fails, the joined video and audio are kept.
+            if (!StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\ffmpeg.exe",
                 string.Format(Concatvideoandaudio,videoFileName,audioFileName, fileName),reader =>
                 {
                     while (!reader.EndOfStream)
                     {
                         Console.Write(reader.ReadLine());
                     }
-                },true);
+                },true))
+            {
+                return fileName;
+            }
             try
             {
                 File.Delete(videoFileName);
