@@ -74,6 +74,7 @@ namespace CYTAVIO.Authware.VideoRecord
             for (int i = 0; i < capDevices.Length; i++)
             {
                 list.Add( new Equipment() { Index = i, Name = capDevices[i].Name });
+                capDevices[i].Dispose();
             }
             return list;
         }
@@ -103,7 +104,7 @@ namespace CYTAVIO.Authware.VideoRecord
         public void SetupCapture(int width, int height, Control videoControl, IntPtr ownerHandle)
         {
             // Only stores the values and opens nothing. This must run before ShowCapture, which
-            // reads the owner control's size and handle.
+            // reads the owner control's size and handle and sets the capture size.
             _videoWidth = width;
             _videoHeight = height;
             _videoWindowOwner = videoControl;// 视频控件
@@ -140,9 +141,8 @@ namespace CYTAVIO.Authware.VideoRecord
 
         public void ResizeVideo()
         {
-            // capWin, cr and or are set only by VideoPreview: with no preview running there is no
-            // video window to place. Only the area size is read fresh here; or keeps the value
-            // stored when the preview started.
+            // capWin and cr are set only by VideoPreview: with no preview running there is no
+            // video window to place. The area's size and ratio are read fresh here.
             if (capWin == null)
             {
                 return;
@@ -152,7 +152,7 @@ namespace CYTAVIO.Authware.VideoRecord
             //显示窗口的尺寸
             int wid = _videoWindowOwner.Width;
             int hegt = _videoWindowOwner.Height;
-
+            or = wid / ((double)(hegt));
 
             //显示视频小于窗体，按比例放大再剪切
             if (cr > or)
@@ -217,6 +217,12 @@ namespace CYTAVIO.Authware.VideoRecord
                 // This is the first capture-category pin of the device, and it is the stream that
                 // is shown.
                 IPin ipinCap = DsFindPin.ByCategory(_capFilter, PinCategory.Capture, 0);
+                // The size from SetupCapture is set before the pin connects.
+                SetConfigParms(ipinCap, _videoWidth, _videoHeight);
+                if (showPinProperty)
+                {
+                    DisplayPinPage(ipinCap);
+                }
            
                 //设置渲染器为VMR9
                 IBaseFilter mVMR9;
@@ -246,19 +252,27 @@ namespace CYTAVIO.Authware.VideoRecord
                 DsError.ThrowExceptionForHR(hr);
 
                
-                ipinSampleGrabberOut = DsFindPin.ByDirection(mVMR9, PinDirection.Input, 0);
+                ipinSampleGrabberIn = DsFindPin.ByDirection(baseGrabFlt, PinDirection.Input, 0);
+                ipinSampleGrabberOut = DsFindPin.ByDirection(baseGrabFlt, PinDirection.Output, 0);
 
 
                 // 添加到filterGraph：_mVideoRenderer
                 _mFilterGraph.AddFilter(mVMR9, "Video Render");
 
-                // 网络视频设备连向filterGrav
-                hr = _mFilterGraph.Connect(ipinCap, ipinFilterIn);
+                // 网络视频设备连向filterGrav: capture pin -> grabber -> renderer, so BufferCB sees
+                // every frame.
+                hr = _mFilterGraph.Connect(ipinCap, ipinSampleGrabberIn);
                 DsError.ThrowExceptionForHR(hr);
+                hr = _mFilterGraph.Connect(ipinSampleGrabberOut, ipinFilterIn);
+                DsError.ThrowExceptionForHR(hr);
+                // The connected pins and the graph hold their own references.
+                Marshal.ReleaseComObject(ipinCap);
+                Marshal.ReleaseComObject(ipinFilterIn);
+                Marshal.ReleaseComObject(mVMR9);
 
 
                 //设置渲染的视频窗口
-                 capWin = _mFilterGraph as IVideoWindow;
+                 capWin = _mVideoWindow = _mFilterGraph as IVideoWindow;
 
                  // The child style makes the video draw inside the owner control instead of in its
                  // own top-level window. Clipping keeps it off sibling and child controls.
@@ -370,7 +384,7 @@ namespace CYTAVIO.Authware.VideoRecord
             {
                 _mVideoWindow.put_Visible(DirectShowLib.OABool.False);
                 _mVideoWindow.put_Owner(IntPtr.Zero);
-                Marshal.ReleaseComObject(_mVideoWindow); _mVideoWindow = null;
+                Marshal.ReleaseComObject(_mVideoWindow); _mVideoWindow = null; capWin = null;
             }
 
             //释放视频资源

@@ -47,6 +47,8 @@ namespace CYTAVIO.Authware.VideoRecord
                     // ShowCapture looks up, and skipped entries leave gaps.
                     list.Add(new Equipment() { Index = index, Name = d.Name.Trim() });
                 }
+                // Releases the device's moniker once its name is read.
+                d.Dispose();
             }
             return list;
         }

@@ -27,6 +27,9 @@ namespace DirectShowLib
         /// <summary>No device has a COM moniker here.</summary>
         public IMoniker Mon { get { return null; } }
 
+        /// <summary>Releases the moniker; there is none here.</summary>
+        public void Dispose() { }
+
         /// <summary>One device for each name in DSHOW_VIDEO_DEVICES or DSHOW_AUDIO_DEVICES, in that order.</summary>
         public static DsDevice[] GetDevicesOfCat(Guid category)
         {
