@@ -112,6 +112,20 @@ namespace CYTAVIO.Authware.Tests
         public void ShippedDatabaseExists()
         {
             Assert.True(CheckDb.CheckDbExist());
+
+            // A missing database is reported, and no empty one is left in its place.
+            string db = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db", "database.db");
+            System.IO.File.Move(db, db + ".away");
+            try
+            {
+                Assert.False(CheckDb.CheckDbExist());
+                Assert.False(System.IO.File.Exists(db));
+            }
+            finally
+            {
+                System.IO.File.Delete(db);
+                System.IO.File.Move(db + ".away", db);
+            }
         }
     }
 }

@@ -32,8 +32,7 @@ namespace CYTAVIO.Authware.DataAccess
             using (SqliteHelper helper = new SqliteHelper())
             {
                 List<DataModel.LocalVideo> list = new List<DataModel.LocalVideo>();
-                // This overload throws on a database error, while the parameterised one returns
-                // null.
+                // This overload throws on a database error, as the parameterised one does.
                 DataTable table = helper.ExecuteTable(GetVideoListSql);
                 foreach (DataRow row in table.Rows)
                 {
@@ -75,8 +74,7 @@ namespace CYTAVIO.Authware.DataAccess
                 {
                     {"$WareID",wareID}
                 };
-                // A failed query gives null here, and the loop that follows then throws a
-                // NullReferenceException.
+                // A failed query throws its own error here.
                 DataTable table = helper.ExecuteTable(GetvideolistnotwareSql, parameter);
                 foreach (DataRow row in table.Rows)
                 {
@@ -147,7 +145,7 @@ namespace CYTAVIO.Authware.DataAccess
                                                              {"$VideoID",videoID}
                                                          };
                 DataTable table = helper.ExecuteTable(GetvideoitemSql, @params);
-                // A failed query and a missing ID both give null.
+                // A missing ID gives null; a failed query throws.
                 if (table == null || table.Rows.Count == 0) return null;
                 DataRow row = table.Rows[0];
                 DataModel.LocalVideo item = new DataModel.LocalVideo

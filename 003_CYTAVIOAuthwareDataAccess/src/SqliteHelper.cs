@@ -26,8 +26,9 @@ namespace CYTAVIO.Authware.DataAccess
         public SqliteHelper()
         {
             // The database path is fixed under the application base directory; only a connection
-            // object is made here, and nothing is opened yet.
-            _conn = new SQLiteConnection("Data Source=" + AppDomain.CurrentDomain.BaseDirectory + @"\db\database.db");
+            // object is made here, and nothing is opened yet. A missing file fails to open instead
+            // of being created empty.
+            _conn = new SQLiteConnection("Data Source=" + AppDomain.CurrentDomain.BaseDirectory + @"\db\database.db;FailIfMissing=True");
         }
 
         /// <summary>
@@ -60,8 +61,7 @@ namespace CYTAVIO.Authware.DataAccess
             // this method has no Open call.
             SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, _conn);
             DataTable table = new DataTable();
-            // Any error here reaches the caller, unlike the parameterised overload, which returns
-            // null.
+            // Any error here reaches the caller, as in the parameterised overload.
             adapter.Fill(table);
             return table;
         }
@@ -74,8 +74,7 @@ namespace CYTAVIO.Authware.DataAccess
         /// <returns>查询结果集</returns>
         public DataTable ExecuteTable(string sql, Dictionary<string, object> @params)
         {
-            // A failure, including a null parameter dictionary, gives null rather than an
-            // exception, so callers must check for null.
+            // A failure, including a null parameter dictionary, reaches the caller.
             try
             {
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, _conn);
@@ -90,7 +89,7 @@ namespace CYTAVIO.Authware.DataAccess
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -280,8 +279,8 @@ namespace CYTAVIO.Authware.DataAccess
             {
                 using (SqliteHelper helper = new SqliteHelper())
                 {
-                    // Whether the file exists is judged by whether a connection opens; Open itself
-                    // catches its own errors and returns false.
+                    // Whether the file exists is judged by whether a connection opens, which fails
+                    // for a missing file; Open itself catches its own errors and returns false.
                     return helper.Open();
                 }
             }

@@ -137,10 +137,9 @@ namespace CYTAVIO.Authware.DataAccess
                                                             {
                                                                 {"$TaskID",taskID}
                                                             };
-                // The parameterised ExecuteTable turns any failure into null, which reads the same
-                // as "not found" here.
+                // A failed query throws from the parameterised ExecuteTable.
                 DataTable table = helper.ExecuteTable(GettaskSql, paramaters);
-                // A missing task and a failed query both give null to the caller.
+                // A missing task gives null to the caller.
                 if (table == null || table.Rows.Count == 0) return null;
                 DataRow row = table.Rows[0];
                 DataModel.VideoConvertTask task = new DataModel.VideoConvertTask
