@@ -575,6 +575,12 @@ namespace CYTAVIO.Authware
                 _hKey.UnRegist(Handle, BeginRecordClass);
                 _hKey.UnRegist(Handle, PauseRecordClass);
                 _hKey.UnRegist(Handle, EndRecordClass);
+                _hKey.UnRegist(Handle, ShowStudentText1);
+                _hKey.UnRegist(Handle, ShowStudentText2);
+                _hKey.UnRegist(Handle, ShowStudentText3);
+                _hKey.UnRegist(Handle, ShowStudentText4);
+                _hKey.UnRegist(Handle, ShowStudentText5);
+                _hKey.UnRegist(Handle, ShowStudentText6);
                 base.OnClosing(e);
                 // This undoes the graphics settings changed in the constructor, under the same
                 // pre-Vista test.

@@ -65,6 +65,7 @@ namespace CYTAVIO.Authware
                 {
                     Model.SavePath = fbd.SelectedPath;
                 }
+                fbd.Dispose();
             };
             //close form
             PBClose.Click += delegate(object o, EventArgs e)
@@ -103,6 +104,7 @@ namespace CYTAVIO.Authware
                     Model.TextMessage = dia.TextMessage;
                     Model.TextMessage.SaveConfig();
                 }
+                dia.Dispose();
             };
 
         }

@@ -30,6 +30,7 @@ namespace CYTAVIO.Authware
                 {
                     tbHandoutPath.Text = dialog.FileName;
                 }
+                dialog.Dispose();
             };
             // The close box and Cancel report the same Cancel result.
             PBClose.Click += (o,e) => { DialogResult = DialogResult.Cancel; Close();};

@@ -72,7 +72,9 @@ namespace CYTAVIO.Authware
             // A null func leaves the event empty, so FormOK skips the callback.
             frmConfirm.GetCheckBoxValue += func;
             frmConfirm.TopMost = true;
-            return frmConfirm.ShowDialog();
+            DialogResult result = frmConfirm.ShowDialog();
+            frmConfirm.Dispose();
+            return result;
         }
     }
 }
