@@ -1,8 +1,8 @@
 // STAND-IN for the DirectShowLib library (DirectShow for .NET), which no package registry here
 // serves, and for DirectShow itself, which needs Windows COM. It holds only the types and members
-// that part 005 (Capture.cs, EquipmentManager.cs) uses. The capture and audio devices are the
-// names in the environment variables DSHOW_VIDEO_DEVICES and DSHOW_AUDIO_DEVICES (separated by
-// ';'). The filter-graph classes cannot work without COM: constructing one throws.
+// that CYTAVIO.Authware.VideoRecord (Capture.cs, EquipmentManager.cs) uses. The capture and audio
+// devices are the names in the environment variables DSHOW_VIDEO_DEVICES and DSHOW_AUDIO_DEVICES
+// (separated by ';'). The filter-graph classes cannot work without COM: constructing one throws.
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
