@@ -18,10 +18,10 @@ namespace CYTAVIO.Authware.DataAccess
         /// The WareID filter leaves out videos already listed for that ware in UploadWareDetail;
         /// the newest come first.
         /// </summary>
-        private const string GetvideolistnotwareSql = @"Select VideoID,VideoName,VideoPath,FileName,SourceFile,FileSize,TimeLength,CheckSum,VideoType,AddTime,RemoteFile,IsUploaded From LocalVideo WHERE VideoID Not In (Select VideoID From UploadWareDetail Where WareID=$WareID) Order By AddTime Desc";
-        private const string GetvideoitemSql = @"Select VideoID,VideoName,VideoPath,FileName,SourceFile,FileSize,TimeLength,CheckSum,VideoType,AddTime,RemoteFile,IsUploaded From LocalVideo Where VideoID = $VideoID";
-        private const string InsertvideoitemSql = @"Insert Into LocalVideo(VideoID,VideoName,VideoPath,FileName,SourceFile,FileSize,TimeLength,CheckSum,VideoType,AddTime,RemoteFile,IsUploaded) Values($VideoID,$VideoName,$VideoPath,$FileName,$SourceFile,$FileSize,$TimeLength,$CheckSum,$VideoType,$AddTime,$RemoteFile,$IsUploaded)";
-        private const string DeletevideoitemSql = @"Delete From LocalVideo Where VideoID=$VideoID";
+        private const string GetVideoListNotInWareSql = @"Select VideoID,VideoName,VideoPath,FileName,SourceFile,FileSize,TimeLength,CheckSum,VideoType,AddTime,RemoteFile,IsUploaded From LocalVideo WHERE VideoID Not In (Select VideoID From UploadWareDetail Where WareID=$WareID) Order By AddTime Desc";
+        private const string GetVideoItemSql = @"Select VideoID,VideoName,VideoPath,FileName,SourceFile,FileSize,TimeLength,CheckSum,VideoType,AddTime,RemoteFile,IsUploaded From LocalVideo Where VideoID = $VideoID";
+        private const string InsertVideoItemSql = @"Insert Into LocalVideo(VideoID,VideoName,VideoPath,FileName,SourceFile,FileSize,TimeLength,CheckSum,VideoType,AddTime,RemoteFile,IsUploaded) Values($VideoID,$VideoName,$VideoPath,$FileName,$SourceFile,$FileSize,$TimeLength,$CheckSum,$VideoType,$AddTime,$RemoteFile,$IsUploaded)";
+        private const string DeleteVideoItemSql = @"Delete From LocalVideo Where VideoID=$VideoID";
 
         /// <summary>
         /// 获取本地视频列表
@@ -75,7 +75,7 @@ namespace CYTAVIO.Authware.DataAccess
                     {"$WareID",wareID}
                 };
                 // A failed query throws its own error here.
-                DataTable table = helper.ExecuteTable(GetvideolistnotwareSql, parameter);
+                DataTable table = helper.ExecuteTable(GetVideoListNotInWareSql, parameter);
                 foreach (DataRow row in table.Rows)
                 {
                     DataModel.LocalVideo item = new DataModel.LocalVideo
@@ -108,7 +108,7 @@ namespace CYTAVIO.Authware.DataAccess
         {
             using (SqliteHelper helper = new SqliteHelper())
             {
-                // The keys must match the $-names in InsertvideoitemSql, since binding is by key
+                // The keys must match the $-names in InsertVideoItemSql, since binding is by key
                 // and not by position.
                 Dictionary<string,object> @params = new Dictionary<string, object>
                                                         {
@@ -127,7 +127,7 @@ namespace CYTAVIO.Authware.DataAccess
                                                         };
                 // This check needs a row to be affected, so it is stricter than the ">= 0" checks
                 // used elsewhere.
-                return helper.ExecuteNonQuery(InsertvideoitemSql, @params)>0;
+                return helper.ExecuteNonQuery(InsertVideoItemSql, @params)>0;
             }            
         }
 
@@ -144,7 +144,7 @@ namespace CYTAVIO.Authware.DataAccess
                                                          {
                                                              {"$VideoID",videoID}
                                                          };
-                DataTable table = helper.ExecuteTable(GetvideoitemSql, @params);
+                DataTable table = helper.ExecuteTable(GetVideoItemSql, @params);
                 // A missing ID gives null; a failed query throws.
                 if (table == null || table.Rows.Count == 0) return null;
                 DataRow row = table.Rows[0];
@@ -181,7 +181,7 @@ namespace CYTAVIO.Authware.DataAccess
                                                              {"$VideoID",videoID}
                                                          };
                 // This gives true even when no row matched the ID.
-                return helper.ExecuteNonQuery(DeletevideoitemSql, @params) >= 0;
+                return helper.ExecuteNonQuery(DeleteVideoItemSql, @params) >= 0;
             }
         }
 

@@ -13,35 +13,35 @@ namespace CYTAVIO.Authware.DataAccess
         /// <summary>
         /// 添加任务语句
         /// </summary>
-        private const string AddtaskSql = "Insert Into VideoConvertTask(TaskID,SourceFile,TargetPath,State) Values($TaskID,$SourceFile,$TargetPath,$State)";
+        private const string AddTaskSql = "Insert Into VideoConvertTask(TaskID,SourceFile,TargetPath,State) Values($TaskID,$SourceFile,$TargetPath,$State)";
         /// <summary>
         /// 查询任务列表语句
         /// </summary>
-        private const string GettasklistSql = "Select TaskID,SourceFile,TargetPath,State From VideoConvertTask Order By State";
+        private const string GetTaskListSql = "Select TaskID,SourceFile,TargetPath,State From VideoConvertTask Order By State";
         /// <summary>
         /// 转换中的任务数量语句
         /// </summary>
-        private const string GetconvertcountSql = "Select Count(*) From VideoConvertTask Where State='P'";
+        private const string GetConvertingCountSql = "Select Count(*) From VideoConvertTask Where State='P'";
         /// <summary>
         /// 未完成的转换任务
         /// </summary>
-        private const string GetunfinishedtaskSql = "Select TaskID,SourceFile,TargetPath,State From VideoConvertTask Where State<>'Y'";
+        private const string GetUnFinishedTaskSql = "Select TaskID,SourceFile,TargetPath,State From VideoConvertTask Where State<>'Y'";
         /// <summary>
         /// 获取指定任务语句
         /// </summary>
-        private const string GettaskSql = "Select TaskID,SourceFile,TargetPath,State From VideoConvertTask Where TaskID=$TaskID";
+        private const string GetTaskSql = "Select TaskID,SourceFile,TargetPath,State From VideoConvertTask Where TaskID=$TaskID";
         /// <summary>
         /// 启动转换任务语句
         /// </summary>
-        private const string StarttaskSql = "Update VideoConvertTask Set State='P' Where TaskID=$TaskID";
+        private const string StartTaskSql = "Update VideoConvertTask Set State='P' Where TaskID=$TaskID";
         /// <summary>
         /// 结束转换任存语句
         /// </summary>
-        private const string EndtaskSql = "Update VideoConvertTask Set State='Y' Where TaskID=$TaskID";
+        private const string EndTaskSql = "Update VideoConvertTask Set State='Y' Where TaskID=$TaskID";
         /// <summary>
         /// 删除任务语句
         /// </summary>
-        private const string DeletetaskSql = "Delete From VideoConvertTask Where TaskID=$TaskID";
+        private const string DeleteTaskSql = "Delete From VideoConvertTask Where TaskID=$TaskID";
         /// <summary>
         /// 添加转换任务
         /// </summary>
@@ -57,7 +57,7 @@ namespace CYTAVIO.Authware.DataAccess
                 // The ID is made here, not by the database, so the caller gets it back without a
                 // second query.
                 Guid taskID = Guid.NewGuid();
-                // Parameter names must match the $-names in AddtaskSql exactly, since SqliteHelper
+                // Parameter names must match the $-names in AddTaskSql exactly, since SqliteHelper
                 // binds them by key.
                 Dictionary<string, object> parameters = new Dictionary<string, object>
                 {
@@ -68,7 +68,7 @@ namespace CYTAVIO.Authware.DataAccess
                 };
                 // The state always starts as "N"; StartTask later sets it to "P" and EndTask to
                 // "Y".
-                helper.ExecuteNonQuery(AddtaskSql, parameters);
+                helper.ExecuteNonQuery(AddTaskSql, parameters);
                 return taskID;
             }
         }
@@ -80,9 +80,9 @@ namespace CYTAVIO.Authware.DataAccess
         {
             using (SqliteHelper helper = new SqliteHelper())
             {
-                // GettasklistSql orders by the State text, so the rows come back grouped as "N",
+                // GetTaskListSql orders by the State text, so the rows come back grouped as "N",
                 // then "P", then "Y".
-                DataTable table = helper.ExecuteTable(GettasklistSql);
+                DataTable table = helper.ExecuteTable(GetTaskListSql);
                 List<DataModel.VideoConvertTask> list = new List<DataModel.VideoConvertTask>();
                 foreach (DataRow row in table.Rows)
                 {
@@ -108,7 +108,7 @@ namespace CYTAVIO.Authware.DataAccess
             {
                 // Both "N" and "P" rows count as unfinished, so a task left in "P" is returned
                 // here as well.
-                DataTable table = helper.ExecuteTable(GetunfinishedtaskSql);
+                DataTable table = helper.ExecuteTable(GetUnFinishedTaskSql);
                 List<DataModel.VideoConvertTask> list = new List<DataModel.VideoConvertTask>();
                 foreach (DataRow row in table.Rows)
                 {
@@ -133,12 +133,12 @@ namespace CYTAVIO.Authware.DataAccess
         {
             using (SqliteHelper helper = new SqliteHelper())
             {
-                Dictionary<string, object> paramaters = new Dictionary<string, object>
+                Dictionary<string, object> parameters = new Dictionary<string, object>
                                                             {
                                                                 {"$TaskID",taskID}
                                                             };
                 // A failed query throws from the parameterised ExecuteTable.
-                DataTable table = helper.ExecuteTable(GettaskSql, paramaters);
+                DataTable table = helper.ExecuteTable(GetTaskSql, parameters);
                 // A missing task gives null to the caller.
                 if (table == null || table.Rows.Count == 0) return null;
                 DataRow row = table.Rows[0];
@@ -161,13 +161,13 @@ namespace CYTAVIO.Authware.DataAccess
         {
             using (SqliteHelper helper = new SqliteHelper())
             {
-                Dictionary<string, object> paramaters = new Dictionary<string, object>
+                Dictionary<string, object> parameters = new Dictionary<string, object>
                                                             {
                                                                 {"$TaskID",taskID}
                                                             };
                 // The result is true even when no row has that ID, because zero affected rows
                 // still passes the ">= 0" test.
-                return helper.ExecuteNonQuery(StarttaskSql, paramaters) >= 0;
+                return helper.ExecuteNonQuery(StartTaskSql, parameters) >= 0;
             }
         }
         /// <summary>
@@ -179,13 +179,13 @@ namespace CYTAVIO.Authware.DataAccess
         {
             using (SqliteHelper helper = new SqliteHelper())
             {
-                Dictionary<string, object> paramaters = new Dictionary<string, object>
+                Dictionary<string, object> parameters = new Dictionary<string, object>
                                                             {
                                                                 {"$TaskID",taskID}
                                                             };
                 // The result is true for an unknown ID too, since zero affected rows still passes
                 // the test.
-                return helper.ExecuteNonQuery(EndtaskSql, paramaters) >= 0;
+                return helper.ExecuteNonQuery(EndTaskSql, parameters) >= 0;
             }
         }
         /// <summary>
@@ -197,12 +197,12 @@ namespace CYTAVIO.Authware.DataAccess
         {
             using (SqliteHelper helper = new SqliteHelper())
             {
-                Dictionary<string, object> paramaters = new Dictionary<string, object>
+                Dictionary<string, object> parameters = new Dictionary<string, object>
                                                             {
                                                                 {"$TaskID",taskID}
                                                             };
                 // Deleting an ID that is not there still gives true.
-                return helper.ExecuteNonQuery(DeletetaskSql, paramaters) >= 0;
+                return helper.ExecuteNonQuery(DeleteTaskSql, parameters) >= 0;
             }
         }
         /// <summary>
@@ -215,7 +215,7 @@ namespace CYTAVIO.Authware.DataAccess
             {
                 // Only tasks in state "P" are counted; "N" tasks waiting to start are not
                 // included.
-                object result = helper.ExecuteScalar(GetconvertcountSql);
+                object result = helper.ExecuteScalar(GetConvertingCountSql);
                 // The null and DBNull checks keep Convert.ToInt32 from being called on a missing
                 // result; otherwise it returns 0.
                 if (result != null && result != DBNull.Value)
