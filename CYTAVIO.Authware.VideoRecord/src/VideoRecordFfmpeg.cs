@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using CYTAVIO.Authware.Utility;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace CYTAVIO.Authware.VideoRecord
@@ -25,26 +24,26 @@ namespace CYTAVIO.Authware.VideoRecord
         /// ffmpeg prints the device list to standard error and then exits with an error, because
         /// "dummy" is not opened.
         /// </summary>
-        const string Getdevice = @"-f dshow -list_devices true -i dummy";
+        const string GetDeviceArgs = @"-f dshow -list_devices true -i dummy";
         /// <summary>
         /// Captures the named DirectShow video device at 15 fps into an avi segment. -y overwrites
         /// an existing file.
         /// </summary>
-        const string Recordvideo = @"-f dshow -y -i video=""{0}"" -qscale 0.01 -r 15 -f avi ""{1}""";
-        const string Recordaudio = @"-f dshow -y -i audio=""{0}""  -ab 64k -ac 2 -ar 44100 -f mp3 ""{1}""";
+        const string RecordVideoArgs = @"-f dshow -y -i video=""{0}"" -qscale 0.01 -r 15 -f avi ""{1}""";
+        const string RecordAudioArgs = @"-f dshow -y -i audio=""{0}""  -ab 64k -ac 2 -ar 44100 -f mp3 ""{1}""";
         /// <summary>
         /// {1} must already be a list of quoted paths separated by spaces. mencoder copies the
         /// video stream without re-encoding.
         /// </summary>
-        const string Concatvideoargs = @"{1} -ovc copy -o ""{0}""";
+        const string ConcatVideoArgs = @"{1} -ovc copy -o ""{0}""";
         /// <summary>
         /// copy /b with "+" between inputs joins the files as raw bytes into {1}.
         /// </summary>
-        const string Concataudio = @"/c copy /b {0} ""{1}""";
+        const string ConcatAudioArgs = @"/c copy /b {0} ""{1}""";
         /// <summary>
         /// Both streams are copied without re-encoding into an avi container.
         /// </summary>
-        const string Concatvideoandaudio = @"-y -i ""{0}"" -i ""{1}"" -f avi -vcodec copy -acodec copy ""{2}""";
+        const string ConcatVideoAndAudioArgs = @"-y -i ""{0}"" -i ""{1}"" -f avi -vcodec copy -acodec copy ""{2}""";
 
 
         private readonly Process _process = null;
@@ -55,7 +54,7 @@ namespace CYTAVIO.Authware.VideoRecord
         private Process _processAudio;
         private Thread _videoThread;
         private Thread _audioThread;
-        private VideoRecordFfmpeg.RecordStates _recordstate = VideoRecordFfmpeg.RecordStates.Stoped;
+        private RecordStates _recordState = RecordStates.Stoped;
         /// <summary>
         /// 录制状态变化.
         /// </summary>
@@ -95,16 +94,16 @@ namespace CYTAVIO.Authware.VideoRecord
 
         private readonly Random _rnd = new Random();
 
-        public VideoRecordFfmpeg.RecordStates RecordState
+        public RecordStates RecordState
         {
-            get { return _recordstate; }
+            get { return _recordState; }
             set
             {
                 // The event fires only on an actual change, so setting the same state again is
                 // silent.
-                if (_recordstate != value)
+                if (_recordState != value)
                 {
-                    _recordstate = value;
+                    _recordState = value;
                     if (RecordStateChanged != null)
                     {
                         RecordStateChanged(value);
@@ -168,7 +167,7 @@ namespace CYTAVIO.Authware.VideoRecord
         private void InternalBeginRecordVideo()
         {
             string fileName = SavePath + "\\" + GetNewRandFileName(".cytavio");
-            string arguments = string.Format(Recordvideo, "UScreenCapture", fileName);
+            string arguments = string.Format(RecordVideoArgs, "UScreenCapture", fileName);
             try
             {
                 // The arguments are logged to param.txt. A failed write is only traced, so
@@ -289,7 +288,7 @@ namespace CYTAVIO.Authware.VideoRecord
         private void InternalBeginRecordAudio()
         {
             string fileName = SavePath + "\\"+GetNewRandFileName(".cytavio");
-            string arguments = string.Format(Recordaudio, AudioDevice, fileName);
+            string arguments = string.Format(RecordAudioArgs, AudioDevice, fileName);
             try
             {
                 File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\param.txt", arguments + "\r\n");
@@ -424,9 +423,9 @@ namespace CYTAVIO.Authware.VideoRecord
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            string intemeditaFileName = ConcatVideo();
-            string intemeditaAudioFileName = ConcatAudio();
-            FileName = ConcatVideoAndAudio(intemeditaFileName, intemeditaAudioFileName);
+            string intermediateVideoFileName = ConcatVideo();
+            string intermediateAudioFileName = ConcatAudio();
+            FileName = ConcatVideoAndAudio(intermediateVideoFileName, intermediateAudioFileName);
             RecordState = RecordStates.Stoped;
         }
 
@@ -441,12 +440,12 @@ namespace CYTAVIO.Authware.VideoRecord
             //http://lists.mplayerhq.hu/pipermail/mencoder-users/2011-August/027187.html
 
             var fileName = SavePath + "\\"+GetNewRandFileName(".avi");
-            var intputFiles = string.Empty;
-            _videoFiles.ForEach(x => intputFiles += ("\"" + x + "\" "));
+            var inputFiles = string.Empty;
+            _videoFiles.ForEach(x => inputFiles += ("\"" + x + "\" "));
             // After a failed join the segments are forgotten instead of deleted, so they stay in
             // SavePath and the recording is not lost.
             if (!StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\mencoder.exe", 
-                string.Format(Concatvideoargs, fileName, intputFiles), null, 
+                string.Format(ConcatVideoArgs, fileName, inputFiles), null, 
                 false))
             {
                 _videoFiles.Clear();
@@ -476,19 +475,19 @@ namespace CYTAVIO.Authware.VideoRecord
         private string ConcatAudio()
         {
             var fileName = SavePath + "\\" +GetNewRandFileName(".mp3");
-            var intputFiles = string.Empty;
-            string pluschar = "";
+            var inputFiles = string.Empty;
+            string plusChar = "";
             // This builds "a"+"b"+"c" for cmd's copy /b, which joins the mp3 segments byte for
             // byte. The first item has no leading "+".
             _audioFiles.ForEach(x =>
             {
-                intputFiles += pluschar + ("\""+ x + "\"");
-                pluschar = "+";
+                inputFiles += plusChar + ("\""+ x + "\"");
+                plusChar = "+";
             });
             // isReadOutput is false here, so the reader delegate is never called. After a failed
             // join the segments are kept, as in ConcatVideo.
             if (!StartProcess(Environment.GetFolderPath(Environment.SpecialFolder.System) + "\\cmd.exe",
-                string.Format(Concataudio, intputFiles, fileName), reader =>
+                string.Format(ConcatAudioArgs, inputFiles, fileName), reader =>
                 {
                     while (!reader.EndOfStream)
                     {
@@ -525,7 +524,7 @@ namespace CYTAVIO.Authware.VideoRecord
             var fileName = SavePath + "\\"+GetNewRandFileName(".avi");
             // If ffmpeg fails, the joined video and audio are kept.
             if (!StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\ffmpeg.exe",
-                string.Format(Concatvideoandaudio,videoFileName,audioFileName, fileName),reader =>
+                string.Format(ConcatVideoAndAudioArgs,videoFileName,audioFileName, fileName),reader =>
                 {
                     while (!reader.EndOfStream)
                     {
@@ -564,7 +563,7 @@ namespace CYTAVIO.Authware.VideoRecord
         {
             var lst = new List<Device>();
             StartProcess(AppDomain.CurrentDomain.BaseDirectory + "\\res\\ffmpeg.exe",
-                Getdevice, reader =>
+                GetDeviceArgs, reader =>
                 {
                     // The device list has a section header line, then one line per device with its
                     // name in the first pair of double quotes. Lines before any header, and lines
