@@ -42,9 +42,9 @@ namespace CYTAVIO.Authware.VideoRecord
         private int _videoHeight;
 
         /// 视频长宽比例
-        private double cr;
+        private double _videoRatio;
         /// 父窗口大小比例
-        private double or ;
+        private double _ownerRatio;
 
         private IVideoWindow capWin;
 
@@ -141,8 +141,8 @@ namespace CYTAVIO.Authware.VideoRecord
 
         public void ResizeVideo()
         {
-            // capWin and cr are set only by VideoPreview: with no preview running there is no
-            // video window to place. The area's size and ratio are read fresh here.
+            // capWin and _videoRatio are set only by VideoPreview: with no preview running there is
+            // no video window to place. The area's size and ratio are read fresh here.
             if (capWin == null)
             {
                 return;
@@ -150,31 +150,31 @@ namespace CYTAVIO.Authware.VideoRecord
             int x, y,ox,oy;
 
             //显示窗口的尺寸
-            int wid = _videoWindowOwner.Width;
-            int hegt = _videoWindowOwner.Height;
-            or = wid / ((double)(hegt));
+            int ownerWidth = _videoWindowOwner.Width;
+            int ownerHeight = _videoWindowOwner.Height;
+            _ownerRatio = ownerWidth / ((double)(ownerHeight));
 
             //显示视频小于窗体，按比例放大再剪切
-            if (cr > or)
+            if (_videoRatio > _ownerRatio)
             {
-                y = hegt;
-                x = (int)(hegt * cr);
+                y = ownerHeight;
+                x = (int)(ownerHeight * _videoRatio);
 
                 // The negative offset shifts the window left so the overflow is split between both
                 // sides. Integer division drops an odd pixel.
-                ox = -(x - wid) / 2;
+                ox = -(x - ownerWidth) / 2;
                 oy = 0;
 
             }
             else//显示视频大于窗体，按比例缩小
             {
                 // Otherwise the width is filled and top and bottom are cropped. Example: 640x480
-                // video in an 800x400 area (or 2.0) gives 800x600 at y -100.
-                x = wid;
-                y = (int)(x / cr);
+                // video in an 800x400 area (owner ratio 2.0) gives 800x600 at y -100.
+                x = ownerWidth;
+                y = (int)(x / _videoRatio);
 
                 ox = 0;
-                oy = -(y - hegt) / 2;
+                oy = -(y - ownerHeight) / 2;
             }
 
            // The owner is set before positioning, because SetWindowPosition coordinates are taken
@@ -284,7 +284,7 @@ namespace CYTAVIO.Authware.VideoRecord
                
                 int videoWidth, videoHeight;
                 int outWidth = _videoWindowOwner.Width;
-                int outHeigth = _videoWindowOwner.Height;
+                int outHeight = _videoWindowOwner.Height;
 
                 ///获取视频大小
                 hr = capWin.get_Width(out videoWidth);
@@ -296,22 +296,22 @@ namespace CYTAVIO.Authware.VideoRecord
                 DsError.ThrowExceptionForHR(hr);
                 
                 //保存视频与控件比例
-                cr = videoWidth / ((double)(videoHeight));
-                or = outWidth / ((double)(outHeigth));
+                _videoRatio = videoWidth / ((double)(videoHeight));
+                _ownerRatio = outWidth / ((double)(outHeight));
 
 
                 
                     //显示视频
-                int newHeith, newWidth,newLeft,newTop;
+                int newHeight, newWidth,newLeft,newTop;
 
                 //按比例拉伸
                 //显示视频小于窗体，按比例放大再裁减
-                if (cr > or)
+                if (_videoRatio > _ownerRatio)
                 {
                     // This is the same fill-and-crop rule as ResizeVideo. Keep both in step if
                     // either changes.
-                    newHeith = outHeigth;
-                    newWidth = (int)(outHeigth * cr);
+                    newHeight = outHeight;
+                    newWidth = (int)(outHeight * _videoRatio);
 
                     newLeft = -(newWidth - outWidth)/2;
                     newTop = 0;
@@ -320,10 +320,10 @@ namespace CYTAVIO.Authware.VideoRecord
                 else//显示视频大于窗体，按比例缩小
                 {
                     newWidth = outWidth;
-                    newHeith = (int)(newWidth / cr);
+                    newHeight = (int)(newWidth / _videoRatio);
 
                     newLeft = 0;
-                    newTop = -(newHeith - outHeigth) / 2;
+                    newTop = -(newHeight - outHeight) / 2;
                 }
 
 
@@ -334,7 +334,7 @@ namespace CYTAVIO.Authware.VideoRecord
 
 
                 //显示视频
-                hr = capWin.SetWindowPosition(newLeft, newTop, newWidth, newHeith);
+                hr = capWin.SetWindowPosition(newLeft, newTop, newWidth, newHeight);
                 DsError.ThrowExceptionForHR(hr);
 
                 //执行filterGraph
@@ -478,7 +478,7 @@ namespace CYTAVIO.Authware.VideoRecord
                 DsError.ThrowExceptionForHR(hr);
 
                 // Create and display the OlePropertyFrame
-                object oDevice = (object)dev;
+                object oDevice = dev;
                 hr = OleCreatePropertyFrame(_hwnPropertyPageOwner, 0, 0, filterInfo.achName, 1, ref oDevice, caGUID.cElems, caGUID.pElems, 0, 0, IntPtr.Zero);
                 DsError.ThrowExceptionForHR(hr);
 

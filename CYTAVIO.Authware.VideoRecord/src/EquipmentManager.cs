@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CYTAVIO.Authware.VideoRecord;
 using DirectShowLib;
 
 namespace CYTAVIO.Authware.VideoRecord
