@@ -32,7 +32,7 @@ namespace CYTAVIO.Authware.Controller
             Form = form;
             form.Controller = this;
             VideoRecorder = new VideoRecordFfmpeg();
-            VideoRecorder.RecordStateChanged += new RecordStateChangedHandler((VideoRecordFfmpeg.RecordStates status) =>
+            VideoRecorder.RecordStateChanged += status =>
             {
                 // Pumps pending UI messages before touching the form; the dispose check then skips
                 // updates once the form is closing, which would otherwise throw.
@@ -47,8 +47,8 @@ namespace CYTAVIO.Authware.Controller
                 {
                     Form.LoadStateImage(status);
                 }
-            });
-            VideoRecorder.RecordError += new RecordErrorHandler((string msg) =>
+            };
+            VideoRecorder.RecordError += msg =>
             {
                 if (Form.InvokeRequired)
                 {
@@ -56,7 +56,7 @@ namespace CYTAVIO.Authware.Controller
                 }
                 else
                     FrmAlert.Show(msg, Form);
-            });
+            };
         }
 
         public bool BeginRecordClass()
@@ -150,7 +150,7 @@ namespace CYTAVIO.Authware.Controller
                 FileName = Path.GetFileName(Model.RecordVideoFilePath),
                 CheckSum = Utility.MD5.ComputeFile(Model.RecordVideoFilePath),
                 FileSize = fInfo.Length,
-                TimeLength = Convert.ToInt32(VideoRecorder.RecordTime),
+                TimeLength = VideoRecorder.RecordTime,
                 VideoID = Guid.NewGuid(),
                 VideoName = Model.ClassName,
                 VideoPath = Model.RecordVideoFilePath,
