@@ -73,7 +73,7 @@ namespace CYTAVIO.Authware
                 //获取摄像头列表
                 var list = EquipmentManager.GetVideoInputDevice();
                 //获取配置文件中保存的摄像头数
-                string str = IniFile.IniReadValue(Utility.Utility.ConfigFilePath, Utility.Utility.VideoConfigName);
+                string savedCameraName = IniFile.IniReadValue(Utility.Utility.ConfigFilePath, Utility.Utility.VideoConfigName);
                 // The device list is kept in Tag. The selection handler looks devices up by
                 // SelectedIndex, so the combo items must stay in the same order as this list.
                 CBCamList.Tag = list;
@@ -84,7 +84,7 @@ namespace CYTAVIO.Authware
                     // If several devices share the saved name, the last one wins. If none matches,
                     // the first device is used. With no devices, the index stays -1 and no camera
                     // is opened.
-                    if (device.Name == str)
+                    if (device.Name == savedCameraName)
                     {
                         CBCamList.SelectedIndex = i;
                     }
@@ -116,8 +116,8 @@ namespace CYTAVIO.Authware
                 {
                     // This throws if Tag is not the device list or the index is out of range. The
                     // error is shown in a message box rather than ending the handler.
-                    int deviceindex = ((System.Collections.Generic.List<Equipment>)CBCamList.Tag)[CBCamList.SelectedIndex].Index;
-                    _cap.ShowCapture(deviceindex, false);
+                    int deviceIndex = ((System.Collections.Generic.List<Equipment>)CBCamList.Tag)[CBCamList.SelectedIndex].Index;
+                    _cap.ShowCapture(deviceIndex, false);
                 }
                 catch (Exception ex)
                 {
@@ -280,10 +280,10 @@ namespace CYTAVIO.Authware
 
                 if (!string.IsNullOrEmpty(text))
                 {
-                    var ele = webBrowser1.Document;
+                    var document = webBrowser1.Document;
 
-                    if (ele != null)
-                        ele.InvokeScript("appednTeacher", new object[] { text });
+                    if (document != null)
+                        document.InvokeScript("appednTeacher", new object[] { text });
                 }
 
                 textBox1.Clear();
@@ -301,10 +301,10 @@ namespace CYTAVIO.Authware
 
                             if (!string.IsNullOrEmpty(text))
                             {
-                                var ele = webBrowser1.Document;
+                                var document = webBrowser1.Document;
 
-                                if (ele != null)
-                                    ele.InvokeScript("appednTeacher", new object[] { text });
+                                if (document != null)
+                                    document.InvokeScript("appednTeacher", new object[] { text });
                             }
 
                             textBox1.Clear();
@@ -341,10 +341,10 @@ namespace CYTAVIO.Authware
             if (m == null) return;
             try
             {
-                var ele = webBrowser1.Document;
+                var document = webBrowser1.Document;
 
-                if (ele != null)
-                    ele.InvokeScript("appendStudent", new[] { m.Name, m.Content });
+                if (document != null)
+                    document.InvokeScript("appendStudent", new[] { m.Name, m.Content });
             }
             catch
             {
@@ -359,10 +359,10 @@ namespace CYTAVIO.Authware
             if (m == null) return;
             try
             {
-                var ele = webBrowser1.Document;
+                var document = webBrowser1.Document;
 
-                if (ele != null)
-                    ele.InvokeScript("appendStudent", new[] { m.Name, m.Content });
+                if (document != null)
+                    document.InvokeScript("appendStudent", new[] { m.Name, m.Content });
             }
             catch
             {
@@ -377,10 +377,10 @@ namespace CYTAVIO.Authware
             if (m == null) return;
             try
             {
-                var ele = webBrowser1.Document;
+                var document = webBrowser1.Document;
 
-                if (ele != null)
-                    ele.InvokeScript("appendStudent", new[] { m.Name, m.Content });
+                if (document != null)
+                    document.InvokeScript("appendStudent", new[] { m.Name, m.Content });
             }
             catch
             {
@@ -395,10 +395,10 @@ namespace CYTAVIO.Authware
             if (m == null) return;
             try
             {
-                var ele = webBrowser1.Document;
+                var document = webBrowser1.Document;
 
-                if (ele != null)
-                    ele.InvokeScript("appendStudent", new[] { m.Name, m.Content });
+                if (document != null)
+                    document.InvokeScript("appendStudent", new[] { m.Name, m.Content });
             }
             catch
             {
@@ -413,10 +413,10 @@ namespace CYTAVIO.Authware
             if (m == null) return;
             try
             {
-                var ele = webBrowser1.Document;
+                var document = webBrowser1.Document;
 
-                if (ele != null)
-                    ele.InvokeScript("appendStudent", new[] { m.Name, m.Content });
+                if (document != null)
+                    document.InvokeScript("appendStudent", new[] { m.Name, m.Content });
             }
             catch
             {
@@ -431,10 +431,10 @@ namespace CYTAVIO.Authware
             if (m == null) return;
             try
             {
-                var ele = webBrowser1.Document;
+                var document = webBrowser1.Document;
                 
-                if (ele != null)
-                    ele.InvokeScript("appendStudent", new[] { m.Name, m.Content });
+                if (document != null)
+                    document.InvokeScript("appendStudent", new[] { m.Name, m.Content });
             }
             catch
             {

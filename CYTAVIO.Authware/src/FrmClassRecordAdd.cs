@@ -180,7 +180,7 @@ namespace CYTAVIO.Authware
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager ResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(FrmClassRecordAdd));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmClassRecordAdd));
             tbNoUse = new System.Windows.Forms.TextBox();
             this.PBSelectPath = new CYTAVIO.Authware.Controls.ImageButton();
             this.tbSavePath = new System.Windows.Forms.TextBox();
@@ -215,12 +215,12 @@ namespace CYTAVIO.Authware
             this.PBSelectPath.Cursor = System.Windows.Forms.Cursors.Hand;
             this.PBSelectPath.DialogResult = System.Windows.Forms.DialogResult.None;
             this.PBSelectPath.DisableImage = null;
-            this.PBSelectPath.DownImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBSelectPath.DownImage")));
+            this.PBSelectPath.DownImage = ((System.Drawing.Image)(resources.GetObject("PBSelectPath.DownImage")));
             this.PBSelectPath.Font = new System.Drawing.Font("宋体", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.PBSelectPath.HoverImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBSelectPath.HoverImage")));
+            this.PBSelectPath.HoverImage = ((System.Drawing.Image)(resources.GetObject("PBSelectPath.HoverImage")));
             this.PBSelectPath.Location = new System.Drawing.Point(363, 143);
             this.PBSelectPath.Name = "PBSelectPath";
-            this.PBSelectPath.NormalImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBSelectPath.NormalImage")));
+            this.PBSelectPath.NormalImage = ((System.Drawing.Image)(resources.GetObject("PBSelectPath.NormalImage")));
             this.PBSelectPath.Size = new System.Drawing.Size(72, 36);
             this.PBSelectPath.TabIndex = 25;
             this.PBSelectPath.TabStop = false;
@@ -262,13 +262,13 @@ namespace CYTAVIO.Authware
             this.PBCancel.Cursor = System.Windows.Forms.Cursors.Hand;
             this.PBCancel.DialogResult = System.Windows.Forms.DialogResult.None;
             this.PBCancel.DisableImage = null;
-            this.PBCancel.DownImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBCancel.DownImage")));
+            this.PBCancel.DownImage = ((System.Drawing.Image)(resources.GetObject("PBCancel.DownImage")));
             this.PBCancel.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.PBCancel.ForeColor = System.Drawing.Color.White;
-            this.PBCancel.HoverImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBCancel.HoverImage")));
+            this.PBCancel.HoverImage = ((System.Drawing.Image)(resources.GetObject("PBCancel.HoverImage")));
             this.PBCancel.Location = new System.Drawing.Point(31, 195);
             this.PBCancel.Name = "PBCancel";
-            this.PBCancel.NormalImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBCancel.NormalImage")));
+            this.PBCancel.NormalImage = ((System.Drawing.Image)(resources.GetObject("PBCancel.NormalImage")));
             this.PBCancel.Size = new System.Drawing.Size(140, 36);
             this.PBCancel.TabIndex = 19;
             this.PBCancel.TabStop = false;
@@ -279,13 +279,13 @@ namespace CYTAVIO.Authware
             this.PBOK.Cursor = System.Windows.Forms.Cursors.Hand;
             this.PBOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.PBOK.DisableImage = null;
-            this.PBOK.DownImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBOK.DownImage")));
+            this.PBOK.DownImage = ((System.Drawing.Image)(resources.GetObject("PBOK.DownImage")));
             this.PBOK.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.PBOK.ForeColor = System.Drawing.Color.White;
-            this.PBOK.HoverImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBOK.HoverImage")));
+            this.PBOK.HoverImage = ((System.Drawing.Image)(resources.GetObject("PBOK.HoverImage")));
             this.PBOK.Location = new System.Drawing.Point(326, 195);
             this.PBOK.Name = "PBOK";
-            this.PBOK.NormalImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBOK.NormalImage")));
+            this.PBOK.NormalImage = ((System.Drawing.Image)(resources.GetObject("PBOK.NormalImage")));
             this.PBOK.Size = new System.Drawing.Size(140, 36);
             this.PBOK.TabIndex = 18;
             this.PBOK.TabStop = false;
@@ -313,7 +313,7 @@ namespace CYTAVIO.Authware
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = ((System.Drawing.Image)(ResourceManager.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
             this.pictureBox1.Location = new System.Drawing.Point(12, 12);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(30, 30);
@@ -325,13 +325,13 @@ namespace CYTAVIO.Authware
             this.PBAVSetting.Cursor = System.Windows.Forms.Cursors.Hand;
             this.PBAVSetting.DialogResult = System.Windows.Forms.DialogResult.None;
             this.PBAVSetting.DisableImage = null;
-            this.PBAVSetting.DownImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBAVSetting.DownImage")));
+            this.PBAVSetting.DownImage = ((System.Drawing.Image)(resources.GetObject("PBAVSetting.DownImage")));
             this.PBAVSetting.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.PBAVSetting.ForeColor = System.Drawing.Color.White;
-            this.PBAVSetting.HoverImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBAVSetting.HoverImage")));
+            this.PBAVSetting.HoverImage = ((System.Drawing.Image)(resources.GetObject("PBAVSetting.HoverImage")));
             this.PBAVSetting.Location = new System.Drawing.Point(180, 195);
             this.PBAVSetting.Name = "PBAVSetting";
-            this.PBAVSetting.NormalImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBAVSetting.NormalImage")));
+            this.PBAVSetting.NormalImage = ((System.Drawing.Image)(resources.GetObject("PBAVSetting.NormalImage")));
             this.PBAVSetting.Size = new System.Drawing.Size(140, 36);
             this.PBAVSetting.TabIndex = 28;
             this.PBAVSetting.TabStop = false;
@@ -342,11 +342,11 @@ namespace CYTAVIO.Authware
             this.PBClose.Cursor = System.Windows.Forms.Cursors.Hand;
             this.PBClose.DialogResult = System.Windows.Forms.DialogResult.None;
             this.PBClose.DisableImage = null;
-            this.PBClose.DownImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBClose.DownImage")));
-            this.PBClose.HoverImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBClose.HoverImage")));
+            this.PBClose.DownImage = ((System.Drawing.Image)(resources.GetObject("PBClose.DownImage")));
+            this.PBClose.HoverImage = ((System.Drawing.Image)(resources.GetObject("PBClose.HoverImage")));
             this.PBClose.Location = new System.Drawing.Point(459, 12);
             this.PBClose.Name = "PBClose";
-            this.PBClose.NormalImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBClose.NormalImage")));
+            this.PBClose.NormalImage = ((System.Drawing.Image)(resources.GetObject("PBClose.NormalImage")));
             this.PBClose.Size = new System.Drawing.Size(26, 26);
             this.PBClose.TabIndex = 35;
             this.PBClose.TabStop = false;
@@ -356,13 +356,13 @@ namespace CYTAVIO.Authware
             this.PBTextSetting.Cursor = System.Windows.Forms.Cursors.Hand;
             this.PBTextSetting.DialogResult = System.Windows.Forms.DialogResult.None;
             this.PBTextSetting.DisableImage = null;
-            this.PBTextSetting.DownImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBTextSetting.DownImage")));
+            this.PBTextSetting.DownImage = ((System.Drawing.Image)(resources.GetObject("PBTextSetting.DownImage")));
             this.PBTextSetting.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.PBTextSetting.ForeColor = System.Drawing.Color.White;
-            this.PBTextSetting.HoverImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBTextSetting.HoverImage")));
+            this.PBTextSetting.HoverImage = ((System.Drawing.Image)(resources.GetObject("PBTextSetting.HoverImage")));
             this.PBTextSetting.Location = new System.Drawing.Point(31, 147);
             this.PBTextSetting.Name = "PBTextSetting";
-            this.PBTextSetting.NormalImage = ((System.Drawing.Image)(ResourceManager.GetObject("PBTextSetting.NormalImage")));
+            this.PBTextSetting.NormalImage = ((System.Drawing.Image)(resources.GetObject("PBTextSetting.NormalImage")));
             this.PBTextSetting.Size = new System.Drawing.Size(140, 37);
             this.PBTextSetting.TabIndex = 28;
             this.PBTextSetting.TabStop = false;
