@@ -3,13 +3,12 @@ using DataAccessCheckDBExists = CYTAVIO.Authware.DataAccess.CheckDBExists;
 namespace CYTAVIO.Authware.BusinessRule
 {
     /// <summary>
-    /// Thin facade over the data-access check; any creation of a missing database happens there,
-    /// and the result is passed through unchanged.
+    /// Thin facade over the data-access check; the result is passed through unchanged.
     /// </summary>
     public static class CheckDb
     {
         /// <summary>
-        /// 验证数据库是否存在，不存在则创建
+        /// 验证数据库是否存在
         /// </summary>
         public static bool CheckDbExist()
         {
