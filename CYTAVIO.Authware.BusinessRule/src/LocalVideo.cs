@@ -17,8 +17,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// </summary>
         public List<LocalVideoM> GetVideoList()
         {
-            var lv = new LocalVideoD();
-            return lv.GetVideoList();
+            return new LocalVideoD().GetVideoList();
         }
 
         /// <summary>
@@ -27,8 +26,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="wareID">课件ID</param>
         public List<LocalVideoM> GetVideoList(Guid wareID)
         {
-            var lv = new LocalVideoD();
-            return lv.GetVideoListNotInWare(wareID);
+            return new LocalVideoD().GetVideoListNotInWare(wareID);
         }
 
         /// <summary>
@@ -37,8 +35,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="videoID">视频ID</param>
         public bool DeleteVideoItem(Guid videoID)
         {
-            var lv = new LocalVideoD();
-            return lv.DeleteVideoItem(videoID);
+            return new LocalVideoD().DeleteVideoItem(videoID);
         }
 
         /// <summary>
@@ -47,7 +44,6 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="item">视频信息</param>
         public bool InsertVideoItem(LocalVideoM item)
         {
-            var lv = new LocalVideoD();
             // A null cloud path is stored as an empty string, so a video not yet uploaded never
             // reaches storage with a null remote path.
             if (item.RemoteFile == null)
@@ -55,7 +51,7 @@ namespace CYTAVIO.Authware.BusinessRule
                 // This changes the caller's item object itself, not a copy.
                 item.RemoteFile = string.Empty;
             }
-            return lv.InsertVideoItem(item);
+            return new LocalVideoD().InsertVideoItem(item);
         }
 
         /// <summary>
@@ -65,8 +61,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="remoteFile">路径</param>
         public bool UpdateRemoteFile(Guid videoID, string remoteFile)
         {
-            var lv = new LocalVideoD();
-            return lv.UpdateRemoteFile(videoID, remoteFile);
+            return new LocalVideoD().UpdateRemoteFile(videoID, remoteFile);
         }
 
         /// <summary>
@@ -75,8 +70,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="videoID">视频ID</param>
         public bool UpdateFileUploadComplate(Guid videoID)
         {
-            var lv = new LocalVideoD();
-            return lv.UpdateFileUploadComplate(videoID);
+            return new LocalVideoD().UpdateFileUploadComplate(videoID);
         }
     }
 }

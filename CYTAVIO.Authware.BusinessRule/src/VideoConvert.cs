@@ -18,8 +18,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="targetPath">目的文件夹路径</param>
         public Guid AddTask(string sourceFile, string targetPath)
         {
-            var vct = new VideoConvertTask();
-            return vct.AddTask(sourceFile, targetPath);
+            return new VideoConvertTask().AddTask(sourceFile, targetPath);
         }
 
         /// <summary>
@@ -27,8 +26,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// </summary>
         public List<DataModel.VideoConvertTask> GetTaskList()
         {
-            var vct = new VideoConvertTask();
-            return vct.GetTaskList();
+            return new VideoConvertTask().GetTaskList();
         }
 
         /// <summary>
@@ -36,8 +34,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// </summary>
         public List<DataModel.VideoConvertTask> GetUnFinishedTask()
         {
-            var vct = new VideoConvertTask();
-            return vct.GetUnFinishedTask();
+            return new VideoConvertTask().GetUnFinishedTask();
         }
 
         /// <summary>
@@ -46,8 +43,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="taskID">任务ID</param>
         public bool StartTask(Guid taskID)
         {
-            var vct = new VideoConvertTask();
-            return vct.StartTask(taskID);
+            return new VideoConvertTask().StartTask(taskID);
         }
 
         /// <summary>
@@ -56,8 +52,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// <param name="taskID">任务ID</param>
         public bool EndTask(Guid taskID)
         {
-            var vct = new VideoConvertTask();
-            return vct.EndTask(taskID);
+            return new VideoConvertTask().EndTask(taskID);
         }
 
         /// <summary>
@@ -65,8 +60,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// </summary>
         public int GetConvertingCount()
         {
-            var vct = new VideoConvertTask();
-            return vct.GetConvertingCount();
+            return new VideoConvertTask().GetConvertingCount();
         }
 
         /// <summary>
@@ -74,8 +68,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// </summary>
         public bool DeleteTask(Guid taskID)
         {
-            var vct = new VideoConvertTask();
-            return vct.DeleteTask(taskID);
+            return new VideoConvertTask().DeleteTask(taskID);
         }
 
         /// <summary>
@@ -83,8 +76,7 @@ namespace CYTAVIO.Authware.BusinessRule
         /// </summary>
         public DataModel.VideoConvertTask GetTask(Guid taskID)
         {
-            var vct = new VideoConvertTask();
-            return vct.GetTask(taskID);
+            return new VideoConvertTask().GetTask(taskID);
         }
     }
 }

@@ -158,8 +158,7 @@ namespace CYTAVIO.Authware.Controller
                 SourceFile = Model.RecordVideoFilePath
             };
 
-            BusinessRule.LocalVideo br = new BusinessRule.LocalVideo();
-            br.InsertVideoItem(localVideo);
+            new BusinessRule.LocalVideo().InsertVideoItem(localVideo);
 
             return true;
         }
