@@ -7,7 +7,7 @@ namespace CYTAVIO.Authware.Utility
     /// <summary>
     /// 热键回调
     /// </summary>
-    public delegate void HotKeyCallBackHanlder();
+    public delegate void HotKeyCallBackHandler();
 
     /// <summary>
     /// 程序热键：按键按下时执行注册的回调。按键由消息过滤器在程序的所有窗口中取得，
@@ -24,7 +24,7 @@ namespace CYTAVIO.Authware.Utility
         {
             public IntPtr Handle;
             public Keys Key;
-            public HotKeyCallBackHanlder CallBack;
+            public HotKeyCallBackHandler CallBack;
         }
 
         private readonly List<HotKey> _hotKeys = new List<HotKey>();
@@ -40,7 +40,7 @@ namespace CYTAVIO.Authware.Utility
         /// <param name="modifiers">修饰键(Keys.Control、Keys.Shift、Keys.Alt 的组合)，0为无</param>
         /// <param name="key">按键</param>
         /// <param name="callBack">回调</param>
-        public void Regist(IntPtr handle, int modifiers, Keys key, HotKeyCallBackHanlder callBack)
+        public void Regist(IntPtr handle, int modifiers, Keys key, HotKeyCallBackHandler callBack)
         {
             if (_hotKeys.Count == 0)
             {
@@ -52,7 +52,7 @@ namespace CYTAVIO.Authware.Utility
         /// <summary>
         /// 注销热键
         /// </summary>
-        public void UnRegist(IntPtr handle, HotKeyCallBackHanlder callBack)
+        public void UnRegist(IntPtr handle, HotKeyCallBackHandler callBack)
         {
             _hotKeys.RemoveAll(hotKey => hotKey.Handle == handle && hotKey.CallBack == callBack);
             if (_hotKeys.Count == 0)
