@@ -1,9 +1,8 @@
-#region
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-#endregion
+
 namespace CYTAVIO.Authware
 {
     public class FrmClassSelect : FormBase
